@@ -1,5 +1,4 @@
 using UnityEngine;
-using P31;
 using Umeng;
 
 using com.syderex.StarGame;

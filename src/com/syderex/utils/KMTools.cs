@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using P31;
 
 namespace com.syderex.utils
 {
