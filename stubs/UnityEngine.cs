@@ -128,7 +128,7 @@ namespace UnityEngine
 		public static Vector3? click;
 
 		public static bool Button(Rect position, Texture image, GUIStyle style) { return click.HasValue && position.Contains(click.Value); }
-		public static bool Button(Rect position, string text) { return click.HasValue && position.Contains(click.Value); }
+		public static bool Button(Rect position, string text) { return Button(position, null, null); }
 	}
 
 	public static class Resources
