@@ -162,5 +162,16 @@ public class ScriptTests
 		Assert.Null(new List<string>().RandomItem());
 		Assert.Equal("a", new List<string> { "a" }.RandomItem());
 		Assert.Contains(new List<string> { "a", "b", "c" }.RandomItem(), new[] { "a", "b", "c" });
+		// Calls in quick succession don't keep picking the same item.
+		List<int> list = new List<int> { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 };
+		int repeats = 0;
+		for (int i = 0, last = -1; i < 1000; i++)
+		{
+			int item = list.RandomItem();
+			if (item == last)
+				repeats++;
+			last = item;
+		}
+		Assert.True(repeats < 500);
 	}
 }

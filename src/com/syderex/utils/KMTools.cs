@@ -134,6 +134,9 @@ namespace com.syderex.utils
 
     public static class ListExt
     {
+            // One generator for all calls, so calls in quick succession differ.
+            static System.Random r = new System.Random();
+
             /// <summary>
             /// Random item from given list.
             /// </summary>
@@ -154,9 +157,6 @@ namespace com.syderex.utils
                 }
                 else
                 {
-                    // Seeding from the current millisecond means calls within the same millisecond
-                    // pick the same index.
-                    System.Random r = new System.Random(System.DateTime.Now.Millisecond);
                     return list[r.Next(0, list.Count)];
                 }
             }
