@@ -36,19 +36,15 @@ namespace com.syderex.utils
 				screenScaleY = 1136;
 			}
 			
-			Rect r = new Rect (_x,_y, _width, _height);
-			
-			float _width_scale = r.width / screenScaleX;
+			float _width_scale = _width / screenScaleX;
 			float width = _width_scale * Screen.width;
 			
-			float _height_scale = r.height / screenScaleY;
+			float _height_scale = _height / screenScaleY;
 			float height = _height_scale * Screen.height;
 			
-			float x = r.x / screenScaleX * Screen.width;
-			float y = r.y / screenScaleY * Screen.height;
-			Rect s = new Rect (x, y, width, height);
-			
-			return s;
+			float x = _x / screenScaleX * Screen.width;
+			float y = _y / screenScaleY * Screen.height;
+			return new Rect (x, y, width, height);
 		}
 
 	    /// <summary>
